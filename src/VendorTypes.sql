@@ -1,0 +1,1 @@
+CREATE TABLE "VendorTypes" ("Id" int PRIMARY KEY, "VendorName" text, "XmlInterface" text);
